@@ -238,14 +238,14 @@ public class GlavnaSuperHero : MonoBehaviour {
 				{
 					if(pom_glava){
 						brojac_glava--;
-						glava2.renderer.material.mainTexture = Resources.Load("glava-0"+ brojac_glava.ToString()) as Texture;
+						glava2.renderer.material.mainTexture = Resources.Load("glava "+ brojac_glava.ToString()) as Texture;
 						glava2.animation.Play("glava od desno");
 						glava1.animation.Play("glava na levo");
 						pom_glava = false;
 					}
 					else{
 						brojac_glava--;
-						glava1.renderer.material.mainTexture = Resources.Load("glava-0"+ brojac_glava.ToString()) as Texture;
+						glava1.renderer.material.mainTexture = Resources.Load("glava "+ brojac_glava.ToString()) as Texture;
 						glava1.animation.Play("glava od desno");
 						glava2.animation.Play("glava na levo");
 						pom_glava = true;
@@ -254,14 +254,14 @@ public class GlavnaSuperHero : MonoBehaviour {
 				else{
 					if(pom_glava){
 						brojac_glava = 9;
-						glava2.renderer.material.mainTexture = Resources.Load("glava-010") as Texture;
+						glava2.renderer.material.mainTexture = Resources.Load("glava 9") as Texture;
 						glava2.animation.Play("glava od desno");
 						glava1.animation.Play("glava na levo");
 						pom_glava = false;
 					}
 					else{
 						brojac_glava = 9;
-						glava1.renderer.material.mainTexture = Resources.Load("glava-010") as Texture;
+						glava1.renderer.material.mainTexture = Resources.Load("glava 9") as Texture;
 						glava1.animation.Play("glava od desno");
 						glava2.animation.Play("glava na levo");
 						pom_glava = true;
