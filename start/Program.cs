@@ -4,6 +4,11 @@ using System;
 using System.Linq;
 using UnityEngine;
 
+if (args.Length == 0)
+{
+    Console.WriteLine("usage: start GlavnaSkripta|GlavnaSuperHero [DATA_FOLDER]");
+    return;
+}
 Scena.Start(args[0], args.Length > 1 ? args[1] : "data");
 string line;
 while (!Host.quit && (line = Console.ReadLine()) != null)

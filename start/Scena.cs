@@ -53,11 +53,16 @@ public static class Scena
         Run(() => Host.LoadLevel(0));
     }
 
-    /// <summary>Feeds the input, then runs frames until no coroutine waits on a frame.</summary>
+    /// <summary>Feeds the input, then runs a frame (a level loaded by the input starts in it) and more until no coroutine waits on a frame.</summary>
     public static void Run(Action input)
     {
         input();
-        do Host.Frame(); while (Host.busy && !Host.quit);
+        while (!Host.quit)
+        {
+            Host.Frame();
+            if (!Host.busy)
+                return;
+        }
     }
 
     public static void Click(float x, float y) => Run(() => Host.Click(x, y));

@@ -131,24 +131,16 @@ public class MyMonstersTests : SceneTest
         Assert.True(Drawn("facebookdugme"));
     }
 
-    [Fact]
-    public void WallpaperWritesItsPictureAndHandsItOn()
+    [Theory]
+    [InlineData("wallpaperdugme", "Wallpaper", "wallpaper")]
+    [InlineData("contactdugme", "ContactPhoto", "setcontact")]
+    public void WallpaperAndContactWriteTheirPictureAndHandItOn(string button, string picture, string method)
     {
         Click("duga");
-        Click("wallpaperdugme");
-        string path = Path.Combine(Folder, "Wallpaper.png");
+        Click(button);
+        string path = Path.Combine(Folder, picture + ".png");
         Assert.Equal((720, 1280), PngSize(path));
-        Assert.Equal("wallpaper(" + path + ")", Calls.Last());
-    }
-
-    [Fact]
-    public void ContactWritesItsPictureAndHandsItOn()
-    {
-        Click("duga");
-        Click("contactdugme");
-        string path = Path.Combine(Folder, "ContactPhoto.png");
-        Assert.Equal((720, 1280), PngSize(path));
-        Assert.Equal("setcontact(" + path + ")", Calls.Last());
+        Assert.Equal(method + "(" + path + ")", Calls.Last());
     }
 
     [Fact]

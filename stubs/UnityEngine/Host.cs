@@ -209,8 +209,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width = 720;
-        public static int height = 1280;
+        /// <summary>Set by the host.</summary>
+        public static int width, height;
     }
 
     public static class Application

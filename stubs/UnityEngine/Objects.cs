@@ -20,11 +20,8 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj)
-        {
-            if (obj is GameObject gameObject)
-                Host.objects.Remove(gameObject);
-        }
+        /// <summary>Nothing is rendered, so there is nothing to free.</summary>
+        public static void Destroy(Object obj) { }
     }
 
     public class GameObject : Object
@@ -97,7 +94,7 @@ namespace UnityEngine
         public Transform parent
         {
             get => parentTransform;
-            set { parentTransform?.children.Remove(this); parentTransform = value; value?.children.Add(this); }
+            set { parentTransform = value; value.children.Add(this); }
         }
     }
 
