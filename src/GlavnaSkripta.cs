@@ -1036,13 +1036,13 @@ public class GlavnaSkripta : MonoBehaviour {
                     {
                         brojklikova = brojklikova + 1;
                         audio.PlayOneShot(clipRandom);
-						// Integer Random.Range excludes its upper bound, so heads get 1 to 21, the
-						// same range the arrows cycle through.
+						// Integer Random.Range excludes its upper bound, so each part gets the same
+						// range the arrows cycle through (heads 1 to 21).
 						brojac_glava = Random.Range(1, 22);
-						brojac_karlica = Random.Range(1, 15);
-						brojac_noge = Random.Range(1, 17);
-						brojac_ruke = Random.Range(1, 17);
-						brojac_torzo = Random.Range(1, 16);
+						brojac_karlica = Random.Range(1, 16);
+						brojac_noge = Random.Range(1, 18);
+						brojac_ruke = Random.Range(1, 18);
+						brojac_torzo = Random.Range(1, 17);
 						// Shuffle uses the same slot alternation as the arrows, so every part
 						// animates as if stepped once. Each pom flag still flips exactly once.
 						if (pom_glava)
@@ -1160,6 +1160,7 @@ public class GlavnaSkripta : MonoBehaviour {
 					}
                     else if (hit.transform == DugmeBack.transform)// BACK NA OPCIJE
                     {
+                        PlayerPrefs.SetInt("zvuk", soundonoff ? 1 : 0);
                         PlayerPrefs.SetInt("izdruge", 1);
                         Application.LoadLevel(0);
                     }

@@ -193,14 +193,15 @@ public class SuperheroTests : SceneTest
     }
 
     [Fact]
-    public void BackButtonSavesIzdrugeAndReloadsTheScene()
+    public void BackButtonSavesTheSoundAndIzdrugeAndReloadsTheScene()
     {
         Start("GlavnaSkripta");
         GameObject scene = Scena.Find("GlavnaSkripta");
+        Click("DugmeSoundOff");
         Click("DugmeBack");
         Assert.Equal(1, PlayerPrefs.GetInt("izdruge"));
-        Assert.False(PlayerPrefs.HasKey("zvuk"));
         Assert.NotSame(scene, Scena.Find("GlavnaSkripta"));
+        Assert.Equal(0, AudioListener.volume);
     }
 
     [Fact]
