@@ -177,30 +177,20 @@ public class SuperheroTests : SceneTest
         Assert.True(Active("ZadnjiLok"));
     }
 
-    [Fact]
-    public void StartOverSavesTheSoundStateAndReloadsTheScene()
+    [Theory]
+    [InlineData("DugmeOK", "dugmici2[4]")]
+    [InlineData("DugmeBack")]
+    public void StartOverAndTheBackButtonSaveTheSoundStateAndReloadTheScene(params string[] buttons)
     {
         Start("GlavnaSkripta");
         GameObject scene = Scena.Find("GlavnaSkripta");
         Click("DugmeSoundOff");
-        Click("DugmeOK");
-        Click("dugmici2[4]");
+        foreach (string button in buttons)
+            Click(button);
         Assert.Equal(0, PlayerPrefs.GetInt("zvuk"));
         Assert.Equal(1, PlayerPrefs.GetInt("izdruge"));
         Assert.NotSame(scene, Scena.Find("GlavnaSkripta"));
         Assert.True(Active("DugmeSoundOn") && !Active("DugmeSoundOff"));
-        Assert.Equal(0, AudioListener.volume);
-    }
-
-    [Fact]
-    public void BackButtonSavesTheSoundAndIzdrugeAndReloadsTheScene()
-    {
-        Start("GlavnaSkripta");
-        GameObject scene = Scena.Find("GlavnaSkripta");
-        Click("DugmeSoundOff");
-        Click("DugmeBack");
-        Assert.Equal(1, PlayerPrefs.GetInt("izdruge"));
-        Assert.NotSame(scene, Scena.Find("GlavnaSkripta"));
         Assert.Equal(0, AudioListener.volume);
     }
 
