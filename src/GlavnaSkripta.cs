@@ -246,8 +246,7 @@ public class GlavnaSkripta : MonoBehaviour {
 		{
 			if(PlayerPrefs.HasKey("zvuk"))
 			{
-				int temp = PlayerPrefs.GetInt("zvuk");
-				if (temp == 1)
+				if (PlayerPrefs.GetInt("zvuk") == 1)
 				{
 					soundonoff = true;
 				}
