@@ -1425,7 +1425,7 @@ public class GlavnaSuperHero : MonoBehaviour {
 			}
 			GUILayout.EndArea();
 			// Start Over
-			GUILayout.BeginArea(new Rect(new Rect(Screen.width/15, Screen.height/2+velicina_dugmeta+10, Screen.width - Screen.width*2/15, velicina_dugmeta)));
+			GUILayout.BeginArea(new Rect(Screen.width/15, Screen.height/2+velicina_dugmeta+10, Screen.width - Screen.width*2/15, velicina_dugmeta));
 			if (GUILayout.Button("",startoverdugme)){
 				// Za sve idole u scenu se podrazumevano vrednosti prvog oblika	
 				Texture pom_texture;

@@ -14,8 +14,6 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public Rect(Rect source) : this(source.x, source.y, source.width, source.height) { }
-
         public bool Contains(Vector3 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 
         public override string ToString() => "(" + x + ", " + y + ", " + width + ", " + height + ")";
